@@ -1,0 +1,7 @@
+namespace ThePingMaster
+{
+    public interface ICommandExecuter
+    {
+        void Execute(string command, string parameters);
+    }
+}

@@ -1,0 +1,7 @@
+namespace ThePingMasterConfiguration.Services
+{
+    public interface IAboutService
+    {
+        void Show();
+    }
+}

@@ -1,0 +1,7 @@
+namespace ThePingMasterConfiguration.Services
+{
+    public interface IMessageService
+    {
+        void ShowMessage(string message);
+    }
+}

@@ -1,0 +1,7 @@
+namespace ThePingMasterConfiguration.Services
+{
+    public interface IOpenFileDialogService
+    {
+        bool ShowDialog(out string filename);
+    }
+}
