@@ -37,7 +37,6 @@ namespace ThePingMaster
         {
             InitializeComponent();
             _logger = new Log4NetLogger();
-            OnStart(null);
         }
 
         protected override void OnStart(string[] args)
@@ -82,7 +81,6 @@ namespace ThePingMaster
                     _terminationEvent);
 
                 new Thread(pingExecuter.Start).Start();
-                Thread.Sleep(50000);
             }
         }
 
