@@ -43,9 +43,8 @@ namespace ThePingMaster.Tests
             }
         }
 
-        private PingReply Reply(IPStatus status)
+        private static PingReply Reply(IPStatus status)
         {
-            _sends++;
             var reply = (PingReply)FormatterServices.GetUninitializedObject(typeof(PingReply));
             typeof(PingReply).GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                 .Single(f => f.FieldType == typeof(IPStatus)).SetValue(reply, status);
@@ -65,7 +64,7 @@ namespace ThePingMaster.Tests
                 FailureCommand = "fail",
                 FailureCommandParams = "down"
             };
-            new PingExecuter(new Log4NetLogger(), configuration, new StubPingSender(reply),
+            new PingExecuter(new Log4NetLogger(), configuration, new StubPingSender(() => { _sends++; return reply(); }),
                 new RecordingCommandExecuter(_executed), new ManualResetEvent(true)).Start();
         }
 
@@ -83,7 +82,7 @@ namespace ThePingMaster.Tests
         {
             TestLog.Clear();
 
-            StartOnce(() => { _sends++; throw new PingException("no such host"); }, "ok", "host");
+            StartOnce(() => { throw new PingException("no such host"); }, "ok", "host");
 
             Assert.Equal(1, _sends);
             Assert.Equal(new[] { "fail down" }, _executed);

@@ -12,16 +12,24 @@ namespace ThePingMaster.Tests
 {
     internal static class TestLog
     {
+        private static MemoryAppender Appender
+        {
+            get
+            {
+                // Log4NetLogger's static constructor loads the App.config that declares this appender.
+                new Log4NetLogger();
+                return LogManager.GetRepository().GetAppenders().OfType<MemoryAppender>().Single();
+            }
+        }
+
         public static string Messages()
         {
-            var appender = LogManager.GetRepository().GetAppenders().OfType<MemoryAppender>().Single();
-            return string.Join("\n", appender.GetEvents().Select(e => e.RenderedMessage));
+            return string.Join("\n", Appender.GetEvents().Select(e => e.RenderedMessage));
         }
 
         public static void Clear()
         {
-            new Log4NetLogger();
-            LogManager.GetRepository().GetAppenders().OfType<MemoryAppender>().Single().Clear();
+            Appender.Clear();
         }
 
         public static bool WaitUntil(Func<bool> condition)
