@@ -8,6 +8,7 @@ namespace ThePingMaster.Tests
     {
         private readonly string _originalDirectory = Environment.CurrentDirectory;
         private readonly string _directory = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        private readonly string _configFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TestPingConfig.xml");
 
         public ThePingMasterServiceTests()
         {
@@ -20,6 +21,7 @@ namespace ThePingMaster.Tests
         {
             Environment.CurrentDirectory = _originalDirectory;
             Directory.Delete(_directory, true);
+            File.Delete(_configFile);
         }
 
         private class HostedService : ThePingMasterService
@@ -38,7 +40,7 @@ namespace ThePingMaster.Tests
         [Fact]
         public void StartPingsEachAddressAndRunsItsCommandUntilStopped()
         {
-            File.WriteAllText(Path.Combine(_directory, "PingConfig.xml"),
+            File.WriteAllText(_configFile,
                 "<ping interval=\"60000\" timeout=\"1000\" retryAttemptsBeforeFailure=\"2\"" +
                 " onSuccess=\"touch\" onSuccessParams=\"success.mark\"" +
                 " onFailure=\" touch \" onFailureParams=\"failure.mark\">" +
@@ -62,7 +64,7 @@ namespace ThePingMaster.Tests
 
             service.StartService();
 
-            Assert.Contains("Configuration file cannot be found at " + Path.Combine(_directory, "PingConfig.xml"),
+            Assert.Contains("Configuration file cannot be found at " + _configFile,
                 TestLog.Messages());
             service.StopService();
             Assert.Empty(Directory.GetFileSystemEntries(_directory));

@@ -44,7 +44,7 @@ namespace ThePingMaster
             _logger.Info("Service starting up");
             var addresses = new List<string>();
 
-            var path = Path.Combine(Environment.CurrentDirectory,
+            var path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
                 ConfigurationManager.AppSettings["configFile"]);
 
             var fileExists = File.Exists(path);
