@@ -38,7 +38,6 @@ namespace ThePingMaster
             {
                 foreach (var address in _configuration.Addresses)
                 {
-                    string host = address;
                     int pingAttempts = 0;
 
                     bool success;
@@ -47,7 +46,7 @@ namespace ThePingMaster
                         success = false;
                         try
                         {
-                            var result = _pingSender.Send(host);
+                            var result = _pingSender.Send(address);
 
                             success = result.Status == System.Net.NetworkInformation.IPStatus.Success;
                             pingAttempts++;

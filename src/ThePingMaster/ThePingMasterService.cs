@@ -47,9 +47,7 @@ namespace ThePingMaster
             var path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
                 ConfigurationManager.AppSettings["configFile"]);
 
-            var fileExists = File.Exists(path);
-
-            if (!fileExists)
+            if (!File.Exists(path))
             {
                 _logger.Error(string.Format("Configuration file cannot be found at {0}", path));
             }
